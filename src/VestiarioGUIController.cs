@@ -302,6 +302,14 @@ public class VestiarioGUIController : MonoBehaviour {
 		personagem.GetComponent<Animator>().SetTrigger("Comemoracao1");
 	}
 	
+	/// <summary>
+	/// Makes this character the one the locker room previews, equips and labels.
+	/// </summary>
+	public void AtualizarComponente(CustomizarAparencia aparencia){
+		personagem = aparencia.gameObject;
+		StartCoroutine(CarregaPersonagem());
+	}
+	
 	public string nomePersonagem(){
 		return personagem.GetComponent<CustomizarAparencia>().personagem;
 	}
