@@ -46,6 +46,21 @@ public class NavigationTests : HostTest
 	}
 
 	[Fact]
+	public void AutoFadeCoversTheLoadWithItsColour()
+	{
+		AutoFade.LoadLevel("CT", 0.5f, 0.5f, Color.white);
+		Host.Run(0.24f);
+		Assert.Contains("DrawTexture (0, 0, 1024, 768) RGBA(1.000, 1.000, 1.000, 0.480) white", Host.Drawn);
+		Host.Run(0.2f);
+		Assert.Equal(string.Empty, Application.loadedLevelName);
+		Host.Run(0.16f);
+		Assert.Equal("CT", Application.loadedLevelName);
+		Assert.Contains(Host.Drawn, l => l.StartsWith("DrawTexture (0, 0, 1024, 768) RGBA(1.000, 1.000, 1.000, 0.8"));
+		Host.Run(0.5f);
+		Assert.Empty(Host.Drawn);
+	}
+
+	[Fact]
 	public void CallOpenUrlOpensTheStorePage()
 	{
 		CallOpenUrl url = Add<CallOpenUrl>();
