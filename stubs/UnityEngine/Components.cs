@@ -39,6 +39,14 @@ namespace UnityEngine
 
 	public class ParticleRenderer : Renderer { }
 
+	public class LineRenderer : Renderer
+	{
+		/// <summary>The line's points, as SetVertexCount and SetPosition leave them.</summary>
+		public Vector3[] positions = new Vector3[0];
+		public void SetVertexCount(int count) { Array.Resize(ref positions, count); }
+		public void SetPosition(int index, Vector3 position) { positions[index] = position; }
+	}
+
 	public class ParticleEmitter : Behaviour
 	{
 		public bool emit = true;
