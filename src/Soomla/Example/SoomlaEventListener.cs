@@ -40,6 +40,10 @@ namespace Soomla.Example
 			Events.OnIabServiceStopped += new Events.Action(onIabServiceStopped);
 		}
 
+		void Start() {
+			StoreController.Initialize(new SoomlaStore());
+		}
+
 		/// <summary>
 		/// Sets "noads", then Ponto credits the pending "compra" amount to "score", and alpha is
 		/// hidden.
