@@ -3,10 +3,12 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Each test starts on an empty scene with empty PlayerPrefs.</summary>
-public abstract class HostTest
+/// <summary>Each test starts on an empty scene with empty PlayerPrefs, and ends with no script exception logged.</summary>
+public abstract class HostTest : System.IDisposable
 {
 	protected HostTest() { Host.Reset(); }
+
+	public void Dispose() { Assert.DoesNotContain(Host.Log, l => l.StartsWith("Exception")); }
 
 	protected static T Add<T>(string name = "object") where T : Component
 	{

@@ -56,8 +56,10 @@ public class VestiarioTests : HostTest
 		messi = Character("Messi", 1);
 		GameObject go = new GameObject("Vestiario");
 		go.SetActive(false);
+		if (carregar)
+			go.AddComponent<CarregarPersonagem>();
 		gui = go.AddComponent<VestiarioGUIController>();
-		foreach (FieldInfo f in typeof(VestiarioGUIController).GetFields())
+		foreach (FieldInfo f in typeof(VestiarioGUIController).GetFields(BindingFlags.Public | BindingFlags.Instance))
 			if (f.FieldType == typeof(GameObject))
 				f.SetValue(gui, new GameObject(f.Name));
 			else if (f.FieldType.IsSubclassOf(typeof(MonoBehaviour)))
@@ -72,8 +74,6 @@ public class VestiarioTests : HostTest
 		gui.personagens = carregar ? new GameObject[0] : new[] { neymar, messi };
 		foreach (ClickType type in new[] { ClickType.DefinirUniforme, ClickType.DesbloquearUniforme, ClickType.DefinirChuteira, ClickType.ConfirmarDesbloqueio })
 			buttons[type] = Receiver(type, type.ToString(), 0, 0);
-		if (carregar)
-			go.AddComponent<CarregarPersonagem>();
 		go.SetActive(true);
 		Host.Frame();
 	}
