@@ -163,4 +163,22 @@ public class FootballTests : HostTest
 		Host.Run(0.4f);
 		Assert.Equal("Fase3", Application.loadedLevelName);
 	}
+
+	[Fact]
+	public void GoalInAnEarlierLevelKeepsTheRecordAndScoresOnce()
+	{
+		PlayerPrefs.SetInt("RecordFootball", 5);
+		Collider ball = Add<Collider>("bola");
+		GolObject gol = Add<GolObject>("gol");
+		gol.bola = ball;
+		gol.feedback = gol.gameObject.AddComponent<Animator>();
+		gol.stars = new ParticleRenderer[0];
+		gol.audioSucesso = gol.audioTorcidaGol = gol.gameObject.AddComponent<AudioSource>();
+		gol.faseAtual = 2;
+		Send(gol, "OnTriggerEnter", ball);
+		Send(gol, "OnTriggerEnter", ball);
+		Host.Run(1.5f);
+		Assert.Equal(5, PlayerPrefs.GetInt("RecordFootball"));
+		Assert.Equal(2, PlayerPrefs.GetInt("score"));
+	}
 }

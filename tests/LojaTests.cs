@@ -45,6 +45,12 @@ public class LojaTests : HostTest
 		Send(botao, "OnClick");
 		Host.Run(0.2f);
 		Assert.Equal(4010, PlayerPrefs.GetInt("score"));
+
+		PlayerPrefs.SetInt("compra", 4000);
+		alpha.renderer.enabled = true;
+		StoreInventory.BuyItem("unknown");
+		Assert.Equal(0, PlayerPrefs.GetInt("compra"));
+		Assert.False(alpha.renderer.enabled);
 	}
 
 	[Fact]
