@@ -28,8 +28,8 @@ public class MiscTests : HostTest
 	{
 		PlayerPrefs.SetInt("score", 30);
 		PlayerPrefs.SetInt("cadeado2", 1);
-		VestiarioComprar[] locks = new VestiarioComprar[2];
-		for (int i = 0; i < 2; i++)
+		VestiarioComprar[] locks = new VestiarioComprar[3];
+		for (int i = 0; i < 3; i++)
 		{
 			GameObject go = new GameObject("cadeado" + (i + 1));
 			go.SetActive(false);
@@ -51,31 +51,20 @@ public class MiscTests : HostTest
 		Host.Frame();
 		Assert.False(locks[0].lockScreen.enabled);
 
+		PlayerPrefs.SetInt("score", 80);
 		Send(locks[0], "OnMouseDown");
+		Host.Tap(180, 410);
+		Host.Frame();
+		Assert.Equal(30, PlayerPrefs.GetInt("score"));
+		Assert.Equal(1, PlayerPrefs.GetInt("cadeado1"));
+		Assert.False(locks[0]);
+
+		Send(locks[2], "OnMouseDown");
 		Host.Tap(180, 410);
 		Host.Frame();
 		Host.Frame();
 		Assert.Equal("Loja", Application.loadedLevelName);
-	}
-
-	[Fact]
-	public void LockerLockUnlocksWhenPaid()
-	{
-		PlayerPrefs.SetInt("score", 80);
-		GameObject go = new GameObject("camisa9");
-		go.SetActive(false);
-		VestiarioComprar cadeado = go.AddComponent<VestiarioComprar>();
-		cadeado.productName = "camisa9";
-		cadeado.price = 50;
-		cadeado.lockScreen = Add<Collider2D>("lockScreen");
-		go.SetActive(true);
-		Host.Frame();
-		Send(cadeado, "OnMouseDown");
-		Host.Tap(180, 410);
-		Host.Frame();
-		Assert.Equal(30, PlayerPrefs.GetInt("score"));
-		Assert.Equal(1, PlayerPrefs.GetInt("camisa9"));
-		Assert.False(cadeado);
+		Assert.Equal(0, PlayerPrefs.GetInt("cadeado3"));
 	}
 
 	[Fact]
