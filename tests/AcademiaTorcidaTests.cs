@@ -60,10 +60,7 @@ public class AcademiaTorcidaTests : HostTest
 		Assert.False(supino.lockScreen.enabled);
 
 		PlayerPrefs.SetInt("score", 120);
-		Send(supino, "OnMouseDown");
-		Host.Frame();
-		Host.Tap(180, 410);
-		Host.Frame();
+		Answer(supino, true);
 		Host.Frame();
 		Assert.Equal(70, PlayerPrefs.GetInt("score"));
 		Assert.Equal(1, PlayerPrefs.GetInt("supino"));
@@ -80,10 +77,7 @@ public class AcademiaTorcidaTests : HostTest
 		Host.Frame();
 		Assert.False(peso.enabled);
 
-		Send(esteira, "OnMouseDown");
-		Host.Frame();
-		Host.Tap(180, 410);
-		Host.Frame();
+		Answer(esteira, true);
 		Host.Frame();
 		Assert.Equal("Loja", Application.loadedLevelName);
 		Assert.Equal(70, PlayerPrefs.GetInt("score"));

@@ -15,6 +15,14 @@ public abstract class HostTest : System.IDisposable
 		return new GameObject(name).AddComponent<T>();
 	}
 
+	/// <summary>Presses an item, then taps its purchase prompt's Yes (true) or Cancel button in the next OnGUI pass.</summary>
+	protected static void Answer(Component item, bool yes)
+	{
+		Send(item, "OnMouseDown");
+		Host.Tap(yes ? 180 : 600, 410);
+		Host.Frame();
+	}
+
 	protected static void Send(Component c, string message, object value = null)
 	{
 		c.gameObject.SendMessage(message, value);

@@ -52,16 +52,12 @@ public class MiscTests : HostTest
 		Assert.False(locks[0].lockScreen.enabled);
 
 		PlayerPrefs.SetInt("score", 80);
-		Send(locks[0], "OnMouseDown");
-		Host.Tap(180, 410);
-		Host.Frame();
+		Answer(locks[0], true);
 		Assert.Equal(30, PlayerPrefs.GetInt("score"));
 		Assert.Equal(1, PlayerPrefs.GetInt("cadeado1"));
 		Assert.False(locks[0]);
 
-		Send(locks[2], "OnMouseDown");
-		Host.Tap(180, 410);
-		Host.Frame();
+		Answer(locks[2], true);
 		Host.Frame();
 		Assert.Equal("Loja", Application.loadedLevelName);
 		Assert.Equal(0, PlayerPrefs.GetInt("cadeado3"));
