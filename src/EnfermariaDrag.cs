@@ -61,8 +61,7 @@ public class EnfermariaDrag : MonoBehaviour
 			// Unparents so the throw is not moved by the parent.
 			transform.parent = null;
 	
-			// curPosition keeps its last drag value; with no drag it is still zero.
-			force = new Vector3(-3.5f, 1f, 0f) - curPosition;
+			force = new Vector3(-3.5f, 1f, 0f) - transform.position;
 			float forceX = 800.0f*force.x*Mathf.Pow(Mathf.Pow(force.x, 2.0f) + Mathf.Pow(force.y, 2.0f), 0.5f)/(Mathf.Pow(force.x, 2.0f) + Mathf.Pow(force.y, 2.0f));
 			float forceY = Mathf.Pow( 800.0f*800.0f - Mathf.Pow(forceX, 2.0f) , 0.5f ) ;
 			if(force.y < 0f) forceY = -forceY;

@@ -25,7 +25,7 @@ public class GolObject : MonoBehaviour {
 	}
 	// Se entrar o objeto Bola do tipo Rigidbody no objeto Gol
 	void OnTriggerEnter(Collider outro){
-		if(outro == bola){
+		if(outro == bola && !ponto){
 			Debug.Log("Pra explodir de alegria o torcedor....");
 			// Play audio de gol e torcida
 			audioTorcidaGol.Play();

@@ -95,6 +95,8 @@ public class JogadorObject : MonoBehaviour {
 				audio.Play();
 			
 				Debug.Log("Tocou...");
+				// A soma de toque para checar o lance
+				toquesFeitos++;
 			} else {
 				// velocidade inicial da bola zerada
 				bola.gameObject.rigidbody.velocity = new Vector3(0.0f, 0.0f, 0.0f);
@@ -114,8 +116,6 @@ public class JogadorObject : MonoBehaviour {
 				Debug.Log("Bateu...");
 				toquesFeitos = 0;
 			}
-			// A soma de toque para checar o lance
-			toquesFeitos++;			
 		}
 	}
 	

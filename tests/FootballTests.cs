@@ -107,6 +107,9 @@ public class FootballTests : HostTest
 		Send(jogador, "OnCollisionEnter", new Collision(bola.gameObject));
 		Assert.Equal(new Vector3(0, 0, 5), ballBody.velocity);
 		Assert.Equal(new[] { "ChuteDireita" }, jogador.animadorJogador.triggers);
+		Host.Run(0.12f);
+		Send(jogador, "OnCollisionEnter", new Collision(bola.gameObject));
+		Assert.Equal(new[] { "ChuteDireita" }, jogador.animadorJogador.triggers);
 
 		Send(goleiro, "OnTriggerEnter", goleiro.gameObject.AddComponent<Collider>());
 		Send(goleiro, "OnTriggerEnter", ballCollider);
