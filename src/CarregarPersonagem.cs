@@ -29,7 +29,7 @@ public class CarregarPersonagem : MonoBehaviour {
 			p.SetActive (false);
 		}
 		GameObject personagemSelecionado = (GameObject) Instantiate (Resources.Load ("Personagens/" + personagem));
-		((VestiarioGUIController)gameObject.GetComponent(typeof(VestiarioGUIController))).AtualizarComponente(personagemSelecionado.GetComponent<CustomizarAparencia>());
+		gameObject.GetComponent<VestiarioGUIController>().AtualizarComponente(personagemSelecionado.GetComponent<CustomizarAparencia>());
 		personagemSelecionado.transform.position = posicaoPersonagem;
 		personagemSelecionado.transform.localScale = escalaPersonagem;
 	}
