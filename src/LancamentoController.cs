@@ -8,18 +8,18 @@ public class LancamentoController : MonoBehaviour {
 	void OnGUI(){
 		GUI.skin = EmbaixadasSkin;
 		
-		int label;
+		int fonteDefault;
 		// The font size goes up in steps with the screen height: 23, 30 or 50 px.
 		if(Screen.height<500){
-			label = 13;
+			fonteDefault = 13;
 		} else if (Screen.height < 1000){
-			label = 20;
+			fonteDefault = 20;
 		} else {
-			label = 40;
+			fonteDefault = 40;
 		} 
 		
 		
-		GUI.skin.label.fontSize = label+10;
+		GUI.skin.label.fontSize = fonteDefault+10;
 		GUI.contentColor = Color.black;
 		
 		// The black label is drawn 3 px right and 2 px lower than the white one, giving a drop

@@ -8,9 +8,9 @@ public class LeadboltAds : MonoBehaviour {
 		AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
 		// This needs the Android Java wrapper class at runtime, and no ad loads when "noads" is
 		// saved as 1.
-		using (AndroidJavaObject exampleClass = new AndroidJavaObject("com.unity.wrapper.LeadBoltUnity", activity)) {
+		using (AndroidJavaObject leadBolt = new AndroidJavaObject("com.unity.wrapper.LeadBoltUnity", activity)) {
 			if(PlayerPrefs.GetInt("noads")!=1){
-				exampleClass.Call("loadAd","YOUR_LEADBOLT_SECTION_ID");
+				leadBolt.Call("loadAd","YOUR_LEADBOLT_SECTION_ID");
 			}
 		}
 	}

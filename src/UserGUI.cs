@@ -66,20 +66,20 @@ public class UserGUI : MonoBehaviour {
 	{
 		GUI.skin = placarSkin;
 
-		int pontokey;
+		int fontePlacar;
 		
 		// The offset depends on screen height. At 800 px high the resting 55 gives 20, and the 75
 		// peak gives 40.
 		if(Screen.height < 400)
-			pontokey = fontsize-46; // OUYA
+			fontePlacar = fontsize-46; // OUYA
 		else if(Screen.height < 600)
-			pontokey = fontsize-42;
+			fontePlacar = fontsize-42;
 		else if(Screen.height < 1000)
-			pontokey = fontsize-35;
+			fontePlacar = fontsize-35;
 		else
-			pontokey = fontsize-20; // iPad
+			fontePlacar = fontsize-20; // iPad
 		
-		GUI.skin.label.fontSize = pontokey;
+		GUI.skin.label.fontSize = fontePlacar;
 
 		GUI.contentColor = Color.black;
 		// Drawn 2 px to the right in black under the white label to give the score a shadow.
@@ -163,14 +163,14 @@ public class UserGUI : MonoBehaviour {
 		fontsize = 55;
 		if (botoesEsquerda != null) {
 			int size = botoesEsquerda.Length;
-			int temp = 0;
-			int nothing = Screen.height*220/768;
+			int indice = 0;
+			int margem = Screen.height*220/768;
 			foreach (GameObject botaoEsquerda in botoesEsquerda) {
-				temp++;
+				indice++;
 				// The i-th button (from 1) sits at i*(height - height*220/768)/size + 50. At
 				// height 768 with four buttons that is y 187, 324, 461 and 598. An empty array
 				// never reaches the division.
-				botaoEsquerda.transform.position = this.camera.ScreenToWorldPoint(new Vector3(Screen.width*80/768,(temp*((Screen.height-(nothing))/size))+50,10));
+				botaoEsquerda.transform.position = this.camera.ScreenToWorldPoint(new Vector3(Screen.width*80/768,(indice*((Screen.height-(margem))/size))+50,10));
 			} 
 		}
 
