@@ -6,10 +6,8 @@ public class EnfermariaCurativosScore : MonoBehaviour
 	public AudioSource audioSuccess;
 	
 	void OnMouseDown(){
-		GameObject go;
 		// Spawns at z -49.5 so the ball is placed in front of the scene.
-		Vector3 vector = new Vector3(transform.position.x, transform.position.y, -49.5f);
-		go = Instantiate(boladeouro, vector , transform.rotation) as GameObject;
+		GameObject go = Instantiate(boladeouro, new Vector3(transform.position.x, transform.position.y, -49.5f), transform.rotation) as GameObject;
 		
 		// Aims at the point (-2.2, 5): x gets 200 times the unit direction's x, and y gets the
 		// rest so the total force is 200. E.g. a direction of (3, 4) gives x 120 and y 160. y is

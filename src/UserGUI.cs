@@ -212,8 +212,7 @@ public class UserGUI : MonoBehaviour {
 		}
 
 		// Expects DateTime.ToBinary text. Any other text makes Convert.ToInt64 throw.
-		long temp = System.Convert.ToInt64 (PlayerPrefs.GetString ("ultimaLimpeza"));
-		System.DateTime oldDate = System.DateTime.FromBinary (temp);
+		System.DateTime oldDate = System.DateTime.FromBinary (System.Convert.ToInt64 (PlayerPrefs.GetString ("ultimaLimpeza")));
 		float desconto = (float)System.DateTime.Now.Subtract(oldDate).TotalSeconds;
 
 		// A full bar empties in 15000 s here, 40000 s for academia and torcida, and 5000 s for
