@@ -59,13 +59,13 @@ public class EnfermariaMachucados : MonoBehaviour {
 				GameObject go = Instantiate(boladeouro, new Vector3(transform.position.x, transform.position.y, -49.5f), transform.rotation) as GameObject;
 				audioSuccess.Play();
 				go.AddComponent<DestroyObject>();
-				Vector3 velocity = (new Vector3(-2.2f, 5f, 0.2f))-transform.position;
+				Vector3 forca = (new Vector3(-2.2f, 5f, 0.2f))-transform.position;
 				// Scales the x part of the direction to the reward position so that the force
 				// magnitude is 200; the square root makes y the remainder. For example, a
 				// direction of (3, 4) gives x = 120 and y = 160.
-				float velocityX = 200*(velocity.x * Mathf.Pow(Mathf.Pow(velocity.x, 2) + Mathf.Pow(velocity.y, 2), 0.5f) / ((Mathf.Pow(velocity.x, 2) + Mathf.Pow(velocity.y, 2))));
-				float velocityY = Mathf.Pow(Mathf.Pow(200, 2) - Mathf.Pow(velocityX, 2), 0.5f);
-				go.rigidbody2D.AddForce(new Vector2(velocityX, velocityY));
+				float forcaX = 200*(forca.x * Mathf.Pow(Mathf.Pow(forca.x, 2) + Mathf.Pow(forca.y, 2), 0.5f) / ((Mathf.Pow(forca.x, 2) + Mathf.Pow(forca.y, 2))));
+				float forcaY = Mathf.Pow(Mathf.Pow(200, 2) - Mathf.Pow(forcaX, 2), 0.5f);
+				go.rigidbody2D.AddForce(new Vector2(forcaX, forcaY));
 				Destroy(gameObject);
 			}
 		}
