@@ -232,8 +232,8 @@ public class VestiarioGUIController : MonoBehaviour {
 	   }
 	}
 	
-	public void MostrarBotaoEscolherPersonagem(bool booleana){
-		if(booleana){
+	public void MostrarBotaoEscolherPersonagem(bool desbloqueado){
+		if(desbloqueado){
 		    botaoDefinirPersonagem.SetActive(true);
 			botaoDesbloquearPersonagem.SetActive(false);
 		} else {
@@ -242,8 +242,8 @@ public class VestiarioGUIController : MonoBehaviour {
 		}
 		
 	}
-	public void MostrarBotaoEscolherUniforme(bool booleana){
-		if(booleana){
+	public void MostrarBotaoEscolherUniforme(bool desbloqueado){
+		if(desbloqueado){
 		    botaoDefinirUniforme.SetActive(true);
 			botaoDesbloquearUniforme.SetActive(false);
 		} else {
@@ -252,8 +252,8 @@ public class VestiarioGUIController : MonoBehaviour {
 		}
 		
 	}
-	public void MostrarBotaoEscolherChuteira(bool booleana){
-		if(booleana){
+	public void MostrarBotaoEscolherChuteira(bool desbloqueado){
+		if(desbloqueado){
 		    botaoDefinirChuteira.SetActive(true);
 			botaoDesbloquearChuteira.SetActive(false);
 		} else {
