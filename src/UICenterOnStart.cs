@@ -21,27 +21,27 @@ public class UICenterOnStart : MonoBehaviour
 		else
 		{
 			// There is no Centering going on, so try to find a panel to work with
-			UIPanel drag = NGUITools.FindInParents<UIPanel>(gameObject);
+			UIPanel panel = NGUITools.FindInParents<UIPanel>(gameObject);
 
-			if (drag != null && drag.clipping != UIDrawCall.Clipping.None)
+			if (panel != null && panel.clipping != UIDrawCall.Clipping.None)
 			{
 				// Figure out the difference between the chosen child and the panel's center in local coordinates
-				UIScrollView sv = drag.GetComponent<UIScrollView>();
+				UIScrollView sv = panel.GetComponent<UIScrollView>();
 
 				// The child's position in panel space; negating it brings the child to the centre.
-				Vector3 cp = drag.cachedTransform.InverseTransformPoint(transform.position);
+				Vector3 cp = panel.cachedTransform.InverseTransformPoint(transform.position);
 
 				Vector3 offset = -cp;
 
 				// Axes that cannot scroll keep the panel's current position.
 				if (!sv.canMoveHorizontally) 
-					offset.x = drag.cachedTransform.localPosition.x;
+					offset.x = panel.cachedTransform.localPosition.x;
 
 				if (!sv.canMoveVertically)
-					offset.y = drag.cachedTransform.localPosition.y;
+					offset.y = panel.cachedTransform.localPosition.y;
 
 				// Springs the panel to the offset at strength 6.
-				SpringPanel.Begin(drag.cachedGameObject, offset, 6);
+				SpringPanel.Begin(panel.cachedGameObject, offset, 6);
 			}
 		}
 	}
