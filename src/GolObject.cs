@@ -60,10 +60,8 @@ public class GolObject : MonoBehaviour {
 			CampoObject.jogoParado = true;
 			StartCoroutine(StopStars());
 			// Valid to just one goal
-			if(!ponto){
-				StartCoroutine(Ponto());			
-				ponto = true;
-			}
+			StartCoroutine(Ponto());
+			ponto = true;
 		}
 	}	
 	// Delay padrão pós-gol, para por um fim na emoção e preparar a próxima fase
